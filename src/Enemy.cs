@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
 
-public class Enemy : MonoBehaviour {
+public class Enemy : Damageable {
 
 	public FirePoint front;
 	public FirstPersonController Player;
@@ -12,7 +12,8 @@ public class Enemy : MonoBehaviour {
 	private Rigidbody self;
 	private float minY;
 
-	public void takeDamage(){
+	public override void takeDamage(){
+		if (--Health <= 0) front.die();
 	}
 
 	void Start () {
