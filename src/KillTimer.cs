@@ -3,7 +3,7 @@ using UnityEngine;
 public class KillTimer : MonoBehaviour {
 	
 	void Start () {
-		Destroy(gameObject, 10000);
+		Destroy(gameObject, 10);
 	}
 	
 	void Update () {

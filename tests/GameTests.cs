@@ -59,6 +59,6 @@ public class GameTests
 		GameObject doomed = new GameObject();
 		doomed.AddComponent<KillTimer>();
 		doomed.SendMessage("Start");
-		Assert.Equal(10000, doomed.lifetime);
+		Assert.Equal(10, doomed.lifetime);
 	}
 }
