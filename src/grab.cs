@@ -28,7 +28,7 @@ public class grab : MonoBehaviour
 			if (hold)
 				Release ();		
 			else
-				grab_ ();
+				Grab ();
 		}
 	}
 
@@ -59,7 +59,7 @@ public class grab : MonoBehaviour
 		}
 	}
 
-	public void grab_ ()
+	public void Grab ()
 	{
 		hold = true;
 		pullFrames = 10;
