@@ -14,20 +14,18 @@ public class FirePoint : MonoBehaviour {
 
 
 	Quaternion retarget(){
-		Vector3 spread = transform.forward;
-		Quaternion base_ = Quaternion.LookRotation (spread);
+		Quaternion forward = Quaternion.LookRotation (transform.forward);
 		Quaternion target = Random.rotation;
 
-		return Quaternion.RotateTowards (base_, target, Random.Range(0.0f,maxSpread));
+		return Quaternion.RotateTowards (forward, target, Random.Range(0.0f,maxSpread));
 	}
 
 	void attemptFire(){
-		if((--cooldown < 0)) fire(retarget());
+		if(--cooldown < 0) fire(retarget());
 	}
 
 	void fire(Quaternion dir){
-		Rigidbody clone;
-		clone = Instantiate (projectile, transform.position, dir) as Rigidbody;
+		Rigidbody clone = Instantiate (projectile, transform.position, dir);
 		clone.AddForce (clone.transform.forward * projForce);
 		cooldown = fireRate;
 	}
